@@ -27,5 +27,13 @@ namespace Resto.Front.Api.ZenleVio.Models
         {
             return new RollbackData(receiptNumber, transactionID);
         }
+
+        /// <summary>
+        /// The order's external data keeps the transaction id alone.
+        /// </summary>
+        internal void CleanReceiptNumberForExternalData()
+        {
+            ReceiptNumber = null;
+        }
     }
 }

@@ -1,0 +1,7 @@
+namespace Resto.Front.Api.ZenleVio.Enums
+{
+    internal enum ResultCodeType
+    {
+        Error
+    }
+}

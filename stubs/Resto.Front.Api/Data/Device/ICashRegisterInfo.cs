@@ -1,0 +1,7 @@
+// Stand-in for the host program's plugin API (the host is not available here): only what the plug-in calls.
+namespace Resto.Front.Api.Data.Device
+{
+    public interface ICashRegisterInfo
+    {
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in for the host program's plugin API (the host is not available here): only what the plug-in calls.
+namespace Resto.Front.Api.Data.Security
+{
+    public interface IUser
+    {
+    }
+
+    public interface ICredentials
+    {
+    }
+}
