@@ -10,7 +10,7 @@ namespace Resto.Front.Api.ZenleVio.Models
     /// Request body sent to the terminal service; keys are upper-case to match what that service
     /// reads.
     /// </summary>
-    [DebuggerDisplay("AmountCents {AmountCents}: TransactionType {TransactionType}: TransactionId {TransactionId}")]
+    [DebuggerDisplay("AmountCents {AmountCents}: TransactionType {Transaction}: TransactionId {TransactionId}")]
     internal class Request
     {
         [JsonProperty("PAYMENT_METHOD")]
