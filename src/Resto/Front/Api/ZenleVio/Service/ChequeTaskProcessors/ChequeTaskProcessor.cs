@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Resto.Front.Api.Data.Device;
 using Resto.Front.Api.Data.Device.Results;
 using Resto.Front.Api.Data.Device.Tasks;
@@ -7,6 +8,7 @@ using Resto.Front.Api.ZenleVio.Extension;
 using Resto.Front.Api.ZenleVio.Interfaces;
 using Newtonsoft.Json;
 using Resto.Front.Api.Data.Common;
+using Resto.Front.Api.Data.Payments;
 using Resto.Front.Api.Devices;
 using Resto.Front.Api.Extensions;
 using Resto.Front.Api.ZenleVio.Models;
@@ -65,9 +67,9 @@ namespace Resto.Front.Api.ZenleVio.Service.ChequeTaskProcessors
         /// Builds a JSON array of cached refund entries, one per payment found in the cache;
         /// payments with no entry are left out, so the result may be "[]".
         /// </summary>
-        private string GetValueExternalData(System.Collections.Generic.IReadOnlyList<Resto.Front.Api.Data.Payments.IPaymentItem> payments)
+        private string GetValueExternalData(IReadOnlyList<IPaymentItem> payments)
         {
-            var rollbackData = new System.Collections.Generic.List<RollbackData>();
+            var rollbackData = new List<RollbackData>();
 
             foreach (var paymentItem in payments)
             {
