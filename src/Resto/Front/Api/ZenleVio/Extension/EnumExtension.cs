@@ -44,8 +44,8 @@ namespace Resto.Front.Api.ZenleVio.Extension
         public static TEnum ToEnum<TEnum>(this string value) where TEnum : struct
         {
             if (string.IsNullOrWhiteSpace(value)) return default(TEnum);
-            if (!Enum.TryParse(value, true, out TEnum verb)) return default(TEnum);
-            return verb;
+            if (!Enum.TryParse(value, true, out TEnum enumMember)) return default(TEnum);
+            return enumMember;
         }
     }
 }
